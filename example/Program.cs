@@ -7,20 +7,12 @@ using System.IO;
 using UnityEngine;
 
 public static class Program {
-	static void Until(Func<bool> done, float seconds) {
+	public static void Until(Func<bool> done, float seconds) {
 		for (float t = 0; t < seconds && !done(); t += Host.step) { Host.Frame(); }
 	}
 
-	public static void Main() {
-		string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.txt";
-		Host.Restart(prefs);
-		Scenes.Register();
-		Host.Start(0);
-		Host.Frame();
-		Console.WriteLine("== Launch: new \"" + PlayerPrefs.GetString("new") + "\", level 1 best " + All_world.Ep_one_score[0]
-			+ ", honeycombs " + CurSots.curSotaAndBoch[0] + ", barrels " + CurSots.curSotaAndBoch[1]
-			+ ", honeycombs shown " + CurSots.allOpenSot);
-
+	/// <summary>From the menu: clicks play, and its animation event follows the press clip.</summary>
+	public static void ClickPlay() {
 		Host.Click(Scenes.play);
 		Host.Run(0.3f);
 		Host.Send(Scenes.play, "Anim2");
@@ -28,8 +20,10 @@ public static class Program {
 		Host.Frame();
 		Host.WaitForWeb();
 		Host.Run(2);
-		Console.WriteLine("== Level " + Application.loadedLevel + ": record fetched " + TableOfRecordController.rec_u_id + ":" + TableOfRecordController.rec_score);
+	}
 
+	/// <summary>In level 1: drags the queen on her plant, drops her on the bee and sends the bee into the block and the bear.</summary>
+	public static void PlayLevel() {
 		Host.Press(100, 300);
 		Host.Send(Scenes.plant, "OnMouseDown");
 		for (int i = 0; i < 20; i++) {
@@ -51,7 +45,20 @@ public static class Program {
 		Host.Frame();
 		Host.WaitForWeb();
 		Host.Frame();
+	}
 
+	public static void Main() {
+		string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.txt";
+		Host.Restart(prefs);
+		Scenes.Register();
+		Host.Start(0);
+		Host.Frame();
+		Console.WriteLine("== Launch: new \"" + PlayerPrefs.GetString("new") + "\", level 1 best " + All_world.Ep_one_score[0]
+			+ ", honeycombs " + CurSots.curSotaAndBoch[0] + ", barrels " + CurSots.curSotaAndBoch[1]
+			+ ", honeycombs shown " + CurSots.allOpenSot);
+		ClickPlay();
+		Console.WriteLine("== Level " + Application.loadedLevel + ": record fetched " + TableOfRecordController.rec_u_id + ":" + TableOfRecordController.rec_score);
+		PlayLevel();
 		Console.WriteLine("== Level complete: " + Scenes.finalPanel.activeSelf + ", score " + All_world.curScore
 			+ ", honeycombs " + CurSots.curSotaAndBoch[0] + ", level 1 best " + All_world.Ep_one_score[0]
 			+ ", record " + TableOfRecordController.rec_score);
