@@ -5,6 +5,8 @@ using UnityEngine;
 public static class Scenes {
 	public static GameObject play, plant, queen, block, bear, finalPanel, failPanel;
 	public static GameObject[] bees;
+	public static CurSots sots;
+	public static MenuVibor pages;
 
 	public static void Register() {
 		Host.Register(0, "Menu", Menu);
@@ -67,7 +69,10 @@ public static class Scenes {
 		Make("Checker").AddComponent<Checker>();
 		Camera(0).AddComponent<ProgressSaver>();
 		Common();
-		CurSots sots = Make("Honeycombs").AddComponent<CurSots>();
+		pages = Make("Pages").AddComponent<MenuVibor>();
+		pages.old = Make("Main page");
+		pages._new = Many("Page", 2, false);
+		sots = Make("Honeycombs").AddComponent<CurSots>();
 		sots._main = true;
 		sots.sota1 = Many("sota1_", 15, false);
 		sots.sota2 = Many("sota2_", 15, false);
