@@ -34,7 +34,7 @@ public static class Program {
 		Host.Release();
 		Host.Send(Scenes.plant, "OnMouseUp");
 		Host.Frame();
-		Host.Collide(Scenes.queen, Scenes.bees[0], new Vector2(0, -6));
+		Host.Collide(Scenes.bees[0], Scenes.queen, new Vector2(0, 6));
 		Host.Run(0.5f);
 		Scenes.bees[0].transform.position = Scenes.block.transform.position;
 		Host.Collide(Scenes.bees[0], Scenes.block, new Vector2(10, 0));

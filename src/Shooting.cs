@@ -48,7 +48,7 @@ public class Shooting : MonoBehaviour {
 					{ 
 						// Outside the circle, Bee is clamped to the edge along the pointer
 						// direction: with Radius 2 and the pointer 5 away, Bee sits 2 away.
-						_BeePos = (_beetr - _tr.position).normalized * Radius;
+						_BeePos = ((Vector2)(_beetr - _tr.position)).normalized * Radius;
 						Bee.transform.position = new Vector2(_tr.position.x + _BeePos.x, _tr.position.y + _BeePos.y );
 					}
 
@@ -82,7 +82,7 @@ public class Shooting : MonoBehaviour {
 					}
 					else
 					{ 
-						_BeePos = (_beetr - _tr.position).normalized * Radius;
+						_BeePos = ((Vector2)(_beetr - _tr.position)).normalized * Radius;
 						Bee.transform.position = new Vector2(_tr.position.x + _BeePos.x, _tr.position.y + _BeePos.y );
 					}
 					

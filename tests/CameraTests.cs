@@ -76,7 +76,7 @@ public class CameraTests : Play {
 		Level();
 		Host.Run(2);
 		GameObject bee = Scenes.bees[0];
-		Host.Collide(Scenes.queen, bee, Vector2.zero);
+		Host.Collide(bee, Scenes.queen, Vector2.zero);
 		bee.transform.position = new Vector3(10, 0, 0);
 		Host.Run(1);
 		Assert.Equal(10.7f, Cam.position.x, 1);
