@@ -36,3 +36,9 @@ public abstract class Play {
 		return go;
 	}
 }
+
+/// <summary>Put on a prefab: the last copy made of it.</summary>
+public class Spawned : MonoBehaviour {
+	public static GameObject last;
+	void Awake() { last = gameObject; }
+}
