@@ -37,7 +37,6 @@ namespace UnityEngine {
 		public void AddForce(Vector2 force) { velocity = v + force / mass * 0.02f; }
 		public bool IsSleeping() { return sleeping; }
 		public void Sleep() { sleeping = true; }
-		public void WakeUp() { sleeping = false; }
 	}
 
 	public class PhysicsMaterial2D : Object { }
@@ -55,7 +54,6 @@ namespace UnityEngine {
 		public Collider2D collider;
 		public Rigidbody2D rigidbody;
 		public Vector2 relativeVelocity;
-		public GameObject gameObject { get { return transform.gameObject; } }
 	}
 
 	public static class Physics {

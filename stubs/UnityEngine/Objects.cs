@@ -23,7 +23,6 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return this == (o as Object); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name; }
 		internal Object CopyFields() { return (Object)MemberwiseClone(); }
 
 		/// <summary>Clones the object with its components and children; a component in gives the clone's one out.</summary>
@@ -35,10 +34,6 @@ namespace UnityEngine {
 			copy.transform.rotation = rotation;
 			Engine.AwakeTree(copy);
 			return comp != null ? copy.components[src.components.IndexOf(comp)] : copy;
-		}
-		public static Object Instantiate(Object original) {
-			Transform tr = original is Component ? ((Component)original).transform : ((GameObject)original).transform;
-			return Instantiate(original, tr.position, tr.rotation);
 		}
 		public static void Destroy(Object obj, float t = 0) { Engine.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 	}
@@ -59,7 +54,6 @@ namespace UnityEngine {
 			}
 		}
 		internal void SetTransform(Transform t) { transform = t; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) {
@@ -105,7 +99,6 @@ namespace UnityEngine {
 		internal bool awoken, started;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }

@@ -141,7 +141,7 @@ namespace UnityEngine {
 		public static void Box(Rect position, string text) { boxes.Add(text); }
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+	public enum FullScreenMovieControlMode { CancelOnInput }
 
 	public static class Handheld {
 		/// <summary>The last movie asked for.</summary>
