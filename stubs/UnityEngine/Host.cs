@@ -15,10 +15,7 @@ namespace UnityEngine {
 
 		/// <summary>A new run of the program, as a new process: no objects, statics as at start, prefs read again from the file.</summary>
 		public static void Restart(string prefsFile) {
-			foreach (GameObject go in Engine.objects.ToArray()) { Engine.DestroyNow(go); }
-			Engine.invokes.Clear();
-			Engine.routines.Clear();
-			Engine.destroys.Clear();
+			Engine.Clear();
 			Engine.scenes.Clear();
 			Engine.sceneNames.Clear();
 			Engine.pendingLevel = -1;
@@ -39,9 +36,7 @@ namespace UnityEngine {
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies().ToArray()) {
 				foreach (AssemblyName name in a.GetReferencedAssemblies()) { Assembly.Load(name); }
 			}
-			foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().Where(a => a != typeof(Object).Assembly && !a.IsDynamic)
-				.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException) { return new Type[0]; } })
-				.Where(t => typeof(Component).IsAssignableFrom(t) && !t.ContainsGenericParameters)) {
+			foreach (Type t in Engine.ComponentTypes().Where(t => t.Assembly != typeof(Object).Assembly)) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.IsLiteral || f.IsInitOnly) { continue; }
 					object start;

@@ -177,11 +177,17 @@ namespace UnityEngine {
 		internal static Type FindType(string name) {
 			Type t;
 			if (!types.TryGetValue(name, out t)) {
-				t = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException) { return new Type[0]; } })
-					.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
+				t = ComponentTypes().FirstOrDefault(x => x.Name == name);
 				types[name] = t;
 			}
 			return t;
+		}
+
+		/// <summary>The component types of the engine's, the game's and every other loaded assembly.</summary>
+		internal static IEnumerable<Type> ComponentTypes() {
+			return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+				.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException) { return new Type[0]; } })
+				.Where(t => typeof(Component).IsAssignableFrom(t) && !t.ContainsGenericParameters);
 		}
 
 		static MethodInfo Method(Type type, string name) {
@@ -309,12 +315,17 @@ namespace UnityEngine {
 				Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings");
 				return;
 			}
+			Clear();
+			Application.loadedLevel = index;
+			Build(build);
+		}
+
+		/// <summary>Destroys the scene's objects with their pending invokes, coroutines and destroys.</summary>
+		internal static void Clear() {
 			foreach (GameObject go in objects.ToArray()) { DestroyNow(go); }
 			invokes.Clear();
 			routines.Clear();
 			destroys.Clear();
-			Application.loadedLevel = index;
-			Build(build);
 		}
 
 		static bool Ready(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
