@@ -62,7 +62,8 @@ public static class Program {
 		Console.WriteLine("== Level complete: " + Scenes.finalPanel.activeSelf + ", score " + All_world.curScore
 			+ ", honeycombs " + CurSots.curSotaAndBoch[0] + ", level 1 best " + All_world.Ep_one_score[0]
 			+ ", record " + TableOfRecordController.rec_score);
-		Console.WriteLine("== Saved PlayerPrefs:");
+		Application.Quit();
+		Console.WriteLine("== Saved PlayerPrefs (the game quit as the player leaves it):");
 		Console.WriteLine(File.ReadAllText(prefs));
 	}
 }

@@ -129,6 +129,16 @@ public static class Scenes {
 			BeeDestroy bee = bees[i].AddComponent<BeeDestroy>();
 			bee.damage = 2;
 			bee._bumCloud = cloud.transform;
+			GameObject[] sprites = Many(bees[i].name + " sprite", 4, false);
+			foreach (GameObject sprite in sprites) {
+				sprite.transform.position = bees[i].transform.position;
+				sprite.transform.parent = bees[i].transform;
+			}
+			sprites[0].SetActive(true);
+			bee.sprL1 = sprites[0];
+			bee.sprL2 = sprites[1];
+			bee.sprL3 = sprites[2];
+			bee.sprL4 = sprites[3];
 		}
 		Bullet_v2 launcher = Make("Launcher", -8, 2).AddComponent<Bullet_v2>();
 		launcher._bullet = bees;

@@ -45,7 +45,7 @@ public class EpisodesController : MonoBehaviour {
 	
 	
 	for(int i=clickCount;i<button.Length;i++)
-	button[i].position=buttonPos[i-1];
+	button[i].position=buttonPos[i-clickCount];
 	}
 	
 	
@@ -58,7 +58,7 @@ public class EpisodesController : MonoBehaviour {
 	
 	
 	for(int i=clickCount;i<button.Length;i++)
-	button[i].position=buttonPos[i];
+	button[i].position=buttonPos[i-clickCount];
 	}
 
 		

@@ -5,11 +5,11 @@ using Xunit;
 public class BeeTests : Play {
 	BeeDestroy bee;
 
-	static GameObject Part(string name, Transform parent, bool active = false) {
+	static GameObject Part(string name, Transform parent) {
 		GameObject go = Make(name);
 		go.transform.parent = parent;
 		go.AddComponent<Animation>();
-		go.SetActive(active);
+		go.SetActive(false);
 		return go;
 	}
 
@@ -31,10 +31,7 @@ public class BeeTests : Play {
 		bee = Scenes.bees[0].GetComponent<BeeDestroy>();
 		bee.bs = kind;
 		bee.CurAmmo = ammo;
-		bee.sprL1 = Part("sprL1", bee.transform, true);
-		bee.sprL2 = Part("sprL2", bee.transform);
-		bee.sprL3 = Part("sprL3", bee.transform);
-		bee.sprL4 = Part("sprL4", bee.transform);
+		bee.sprL3.AddComponent<Animation>();
 		bee.additionAfter = Part("weapon", bee.transform);
 		bee._weaponAnim = new AnimationClip("swing", 0.5f);
 		bee._sting = new[] { Prefab("sting").transform, Prefab("old sting").transform };

@@ -66,6 +66,23 @@ public class MapAndGalleryTests : Play {
 		Assert.Equal(0, EpisodesController.clickCount);
 		Assert.Equal(new[] { true, true, true, true, false }, buttons.Select(b => b.gameObject.activeSelf));
 		Assert.Equal(new[] { 0f, 3, 6, 9 }, buttons.Take(4).Select(b => b.position.x));
+
+		Transform[] six = Enumerable.Range(0, 6).Select(i => Make("episode" + i, 3 * i).transform).ToArray();
+		six[4].gameObject.SetActive(false);
+		six[5].gameObject.SetActive(false);
+		right = Scroller(six, EpisodesController.Direct.right);
+		left = Scroller(six, EpisodesController.Direct.left);
+		Host.Frame();
+		for (int i = 0; i < 2; i++) {
+			Host.Click(right.gameObject);
+			Host.Run(0.3f);
+		}
+		Assert.Equal(new[] { 0f, 3, 6, 9 }, six.Skip(2).Select(b => b.position.x));
+		Host.Click(left.gameObject);
+		Host.Run(0.3f);
+		Assert.Equal(1, EpisodesController.clickCount);
+		Assert.Equal(new[] { false, true, true, true, true, false }, six.Select(b => b.gameObject.activeSelf));
+		Assert.Equal(new[] { 0f, 3, 6, 9 }, six.Skip(1).Take(4).Select(b => b.position.x));
 	}
 
 	[Fact]
