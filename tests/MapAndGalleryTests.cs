@@ -45,41 +45,42 @@ public class MapAndGalleryTests : Play {
 		return scroll;
 	}
 
+	/// <summary>A row of episode buttons 3 apart, the first four shown.</summary>
+	static Transform[] Row(int count) {
+		Transform[] buttons = Enumerable.Range(0, count).Select(i => Make("episode" + i, 3 * i).transform).ToArray();
+		foreach (Transform button in buttons.Skip(4)) { button.gameObject.SetActive(false); }
+		return buttons;
+	}
+
+	static void Step(EpisodesController scroll, int times) {
+		for (int i = 0; i < times; i++) {
+			Host.Click(scroll.gameObject);
+			Host.Run(0.3f);
+		}
+	}
+
 	[Fact]
 	public void EpisodeButtonsScrollOneStepAtATimeFourShown() {
 		MenuWith();
-		Transform[] buttons = Enumerable.Range(0, 5).Select(i => Make("episode" + i, 3 * i).transform).ToArray();
-		buttons[4].gameObject.SetActive(false);
+		Transform[] buttons = Row(5);
 		EpisodesController right = Scroller(buttons, EpisodesController.Direct.right), left = Scroller(buttons, EpisodesController.Direct.left);
 		Host.Frame();
-		for (int i = 0; i < 2; i++) {
-			Host.Click(right.gameObject);
-			Host.Run(0.3f);
-		}
+		Step(right, 2);
 		Assert.Equal(1, EpisodesController.clickCount);
 		Assert.Equal(new[] { false, true, true, true, true }, buttons.Select(b => b.gameObject.activeSelf));
 		Assert.Equal(new[] { 0f, 3, 6, 9 }, buttons.Skip(1).Select(b => b.position.x));
-		for (int i = 0; i < 2; i++) {
-			Host.Click(left.gameObject);
-			Host.Run(0.3f);
-		}
+		Step(left, 2);
 		Assert.Equal(0, EpisodesController.clickCount);
 		Assert.Equal(new[] { true, true, true, true, false }, buttons.Select(b => b.gameObject.activeSelf));
 		Assert.Equal(new[] { 0f, 3, 6, 9 }, buttons.Take(4).Select(b => b.position.x));
 
-		Transform[] six = Enumerable.Range(0, 6).Select(i => Make("episode" + i, 3 * i).transform).ToArray();
-		six[4].gameObject.SetActive(false);
-		six[5].gameObject.SetActive(false);
+		Transform[] six = Row(6);
 		right = Scroller(six, EpisodesController.Direct.right);
 		left = Scroller(six, EpisodesController.Direct.left);
 		Host.Frame();
-		for (int i = 0; i < 2; i++) {
-			Host.Click(right.gameObject);
-			Host.Run(0.3f);
-		}
+		Step(right, 2);
 		Assert.Equal(new[] { 0f, 3, 6, 9 }, six.Skip(2).Select(b => b.position.x));
-		Host.Click(left.gameObject);
-		Host.Run(0.3f);
+		Step(left, 1);
 		Assert.Equal(1, EpisodesController.clickCount);
 		Assert.Equal(new[] { false, true, true, true, true, false }, six.Select(b => b.gameObject.activeSelf));
 		Assert.Equal(new[] { 0f, 3, 6, 9 }, six.Skip(1).Take(4).Select(b => b.position.x));
