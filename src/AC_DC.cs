@@ -102,6 +102,8 @@ public class AC_DC : MonoBehaviour {
 			if (_on != null) {
 				animation.Play(_on.name);
 				Invoke("AnimEnd2", _on.length);
+			} else {
+				AnimEnd2();
 			}
 			audio.PlayOneShot(Lib._buttonClick[Random.Range(0, Lib._buttonClick.Length)]);
 		}

@@ -25,7 +25,7 @@ public class BeeDestroy : MonoBehaviour {
 	public int CurAmmo; //Таран
 	
 	private int level;//Уровень апгрейда
-	private bool[] _oneshot = new bool[4];
+	private bool[] _oneshot = new bool[5];
 	public GameObject additionAfter;//Для гаечного ключа и атаки клинками
 	//спрайты для прокачки пчёл:
 	public GameObject sprL1;
@@ -241,7 +241,7 @@ public class BeeDestroy : MonoBehaviour {
 				//touchscreen
 			}
 			//Таранная, клишневая и меточная атака!
-			if (Input.GetMouseButtonDown(0) || Input.touchCount > 0) {
+			if (Input.GetMouseButtonDown(0) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)) {
 				if (bs == BeeState.big && level == 3 && sprL1 != null) {
 					bigAttack();
 				} else if (bs == BeeState.sworder) {
@@ -532,9 +532,9 @@ bulsaj.rigidbody2D.isKinematic = false;
 		//Облачко при попадании
 		if (_bumCloud != null && _bumTimer <= 0) {
 			Instantiate(_bumCloud, _tr.position, _tr.rotation);
-			if (_oneshot[2] && _bumAu != null) {
+			if (_oneshot[2] && _bumAu != null && !_oneshot[4]) {
 				audio.PlayOneShot(_bumAu);
-				_oneshot[2] = false;
+				_oneshot[4] = true;
 			}
 			_bumTimer = 0.5f;
 			if (other.transform.CompareTag("Weapon")) {

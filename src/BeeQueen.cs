@@ -40,13 +40,19 @@ public class BeeQueen : MonoBehaviour {
 		}
 	}
 	void OnMouseDrag () {	
-		if (hit.transform.CompareTag("QueenPlant")) {
+		if (!startShooting) {
+			return;
+		}
+		if (hit.transform != null && hit.transform.CompareTag("QueenPlant")) {
 			_mousePos = new Vector3(hit.point.x, hit.point.y, 0);
 		}
 		// Slerp at deltaTime*6 eases her toward the last valid point instead of snapping.
 		Queen.transform.position = Vector3.Slerp (Queen.transform.position, _mousePos, Time.deltaTime * 6);
 	}
 	void OnMouseUp () {
+		if (!startShooting) {
+			return;
+		}
 		Queen.rigidbody2D.isKinematic = false;
 		Queen.collider2D.enabled = true;
 		Queen.rigidbody2D.velocity = Vector2.zero;

@@ -55,7 +55,7 @@ public class Cam_old : MonoBehaviour
   if(Input.anyKey==false & Input.touchCount==0)
   {
    if(Complite._complite==false){
-    if(Input.GetMouseButtonUp(0))
+    if(Input.GetMouseButtonUp(0) || SwipeID != -1)
     {
      SwipeID=-1;
     }
@@ -181,8 +181,8 @@ public class Cam_old : MonoBehaviour
     }else{
      if(Input.touchCount==1){
      if(Input.GetTouch(0).phase==TouchPhase.Began){ 
-       // tposS1 is recorded only when a single finger goes down, and it is the pinch start point
-       // for the first finger.
+       // tposS1 is recorded when a single finger goes down and again when a second finger lands,
+       // as the pinch start point for the first finger.
        tposS1=Input.GetTouch(0).position;
        Ray ray=Camera.main.ScreenPointToRay(Input.GetTouch(0).position); 
        RaycastHit hit; 
@@ -239,6 +239,7 @@ public class Cam_old : MonoBehaviour
     {
      if(Input.GetTouch(1).phase==TouchPhase.Began)
      {
+      tposS1=Input.GetTouch(0).position;
       tposS2=Input.GetTouch(1).position; 
       camZ=_tr.position.z;     
      // The zoom base is clamped to [camZS-maxZpos, camZS+minZpos] before scaling.

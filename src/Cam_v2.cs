@@ -64,7 +64,7 @@ public class Cam_v2 : MonoBehaviour {
             if (Target.transform.position.x < maxX + 5 & Target.transform.position.x > minX - 12) {
                 _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, Target.transform.position.x + 0.7f, Time.deltaTime * 6), _tr.position.y, _tr.position.z);
             }
-            else if (Target.transform.position.x > maxX + 15 || Target.transform.position.x < minX - 15) {
+            else if ((Target.transform.position.x > maxX + 15 || Target.transform.position.x < minX - 15) && !IsInvoking("OffFollow")) {
                 Invoke("OffFollow", 1.8f);
             }
         }
@@ -99,7 +99,7 @@ public class Cam_v2 : MonoBehaviour {
                     // The first press decides Settings.Mobile. isClicked keeps that choice fixed
                     // for the rest of the scene.
                     if (Input.touchCount > 0) { isClicked = true; Settings.Mobile = true; }
-                    if (Input.GetMouseButtonDown(0)) { isClicked = true; Settings.Mobile = false; }
+                    else if (Input.GetMouseButtonDown(0)) { isClicked = true; Settings.Mobile = false; }
                 }
                 if (!BeeQueen.startShooting) {
                     // Panning and swiping are skipped while bd still has ammo and its _startDeath

@@ -50,7 +50,7 @@ public class Cam_v2_v2 : MonoBehaviour {
 	void Update() {
         if (Input.anyKey == false & Input.touchCount == 0) {
             if (!Complite._complite) { 
-                if (Input.GetMouseButtonUp(0)) { 
+                if (Input.GetMouseButtonUp(0) || SwipeID != -1) { 
                     SwipeID = -1;
                 }
                 if (Input.touchCount > 0) {
@@ -159,8 +159,8 @@ public class Cam_v2_v2 : MonoBehaviour {
                     else {
                         if (Input.touchCount == 1) {
                             if (Input.GetTouch(0).phase == TouchPhase.Began) {
-                                // tposS1 is recorded only when a single finger begins, and it
-                                // serves as the first finger's start for a pinch.
+                                // tposS1 is recorded when a single finger begins and again when
+                                // a second finger lands, as the first finger's start for a pinch.
                                 tposS1 = Input.GetTouch(0).position;
 
                                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
@@ -210,6 +210,7 @@ public class Cam_v2_v2 : MonoBehaviour {
                             // camZ is clamped into the zoom range when the second finger lands, so
                             // the pinch starts from a valid z.
                             if (Input.GetTouch(1).phase == TouchPhase.Began) {
+                                tposS1 = Input.GetTouch(0).position;
                                 tposS2 = Input.GetTouch(1).position;
                                 camZ = _tr.position.z;
                                 if (camZ < camZS - maxZpos) { camZ = camZS - maxZpos; }

@@ -31,6 +31,7 @@ public class Cam_zoom : MonoBehaviour {
                 }
                 else if (Input.touchCount > 1) {
                     if (Input.GetTouch(1).phase == TouchPhase.Began) {
+                        tpos1 = Input.GetTouch(0).position;
                         tpos2 = Input.GetTouch(1).position;
                         tpossMagn = (tpos1 - tpos2).sqrMagnitude;
                         camZt2 = _tr.position.z;

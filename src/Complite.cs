@@ -212,6 +212,7 @@ if(All_world.curScore>All_world.Ep_one_score[LevelRestart._levelN-1])
 	if(curBee<=0 && _curBear>0)
 	{
 	failInterface.SetActive(true);
+	if(QueenPlants!=null)
 	QueenPlants.collider.enabled=false;
 	GetComponent<Cam_v2>().enabled=false;
 	}

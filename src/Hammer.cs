@@ -25,6 +25,6 @@ public class Hammer : MonoBehaviour {
 	
 	void CollOff(){
 	attack=false;
-	collider2D.isTrigger=false;
+	collider2D.enabled=false;
 	}
 }

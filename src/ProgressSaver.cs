@@ -8,8 +8,9 @@ void Start () {
 		// The frog flag keeps loading to once per session despite this running in every scene.
 		if(All_world.frog==false)
 		{	
-		// When "new" equals "t", saved data is reset to defaults instead of loaded.
-		if(PlayerPrefs.GetString("new")=="t")
+		// When "new" equals "t" or nothing is saved yet, saved data is reset to defaults instead of
+		// loaded.
+		if(PlayerPrefs.GetString("new")=="t" || !PlayerPrefs.HasKey("ep1"))
 		{
 		PlayerPrefs.SetString("episodes","-1");
 		PlayerPrefs.SetString("boosts","-1");
@@ -58,7 +59,8 @@ void Start () {
 		CoderLevels();
 		Coder1();
 		
-		
+		CurSots.curSotaAndBoch[0]=0;
+		CurSots.curSotaAndBoch[1]=0;
 		PlayerPrefs.SetString("balance",0+":"+0);
 		
 		Application.LoadLevel(0);
@@ -74,7 +76,7 @@ void Start () {
 	CurSots.curSotaAndBoch[0]=500;
 	CurSots.curSotaAndBoch[1]=80;
 	
-	PlayerPrefs.SetString("balance",500+":"+500);
+	PlayerPrefs.SetString("balance",500+":"+80);
 	
 	Application.LoadLevel(0);
 	}

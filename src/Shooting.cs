@@ -68,6 +68,7 @@ public class Shooting : MonoBehaviour {
 				
 				if (Input.GetTouch(0).phase ==TouchPhase.Began) 
 				{
+					Bee.rigidbody2D.isKinematic = true;
 				}
 				
 				if (Input.GetTouch(0).phase ==TouchPhase.Moved) 

@@ -51,9 +51,9 @@ public class TableOfRecordController : MonoBehaviour {
 		WWW connect= new WWW(sendScoreUrl, form);
 		yield return connect;
 		
-		if(connect.isDone){
+		if(connect.isDone && connect.error==null){
 			Debug.Log(connect.text);
-		}else if(connect.error==null){
+		}else if(connect.error!=null){
 			Debug.Log("Жизнь боль");	
 		}
 	}
@@ -67,11 +67,11 @@ public class TableOfRecordController : MonoBehaviour {
 		
 		yield return connect;
 		
-		if(connect.isDone){
+		if(connect.isDone && connect.error==null){
 			Debug.Log(connect.text);
 			My_Parsing(connect.text);
 			
-		}else if(connect.error==null){
+		}else if(connect.error!=null){
 			Debug.Log("Жизнь боль!");
 		}
 	}
@@ -83,7 +83,7 @@ public class TableOfRecordController : MonoBehaviour {
 		if(index>0){
 			rec_u_id= int.Parse(s.Substring(0,index));
 			rec_score=int.Parse(s.Substring(index+1,s.Length-index-1));
-		}else{
+		}else if(s.Length>2){
 			rec_u_id=int.Parse(s[0]+"");
 			rec_score=int.Parse(s[2]+"");
 			

@@ -115,6 +115,7 @@ public class BeeTests : Play {
 	[Fact]
 	public void SpeederDashesTowardTheClickAndPushesForASecond() {
 		Launch(BeeDestroy.BeeState.speeder, 4, 1, 1);
+		bee._bumAu = new AudioClip("bump");
 		Click(900, 384);
 		Assert.Equal(2.5f, bee.damage);
 		Vector2 v = bee.rigidbody2D.velocity;
@@ -124,11 +125,19 @@ public class BeeTests : Play {
 		Host.Collide(bee.gameObject, Scenes.block, Vector2.zero);
 		Host.Run(0.8f);
 		Assert.Equal(1, bee.damage);
+		GameObject weapon = Make("weapon");
+		weapon.tag = "Weapon";
+		weapon.AddComponent<Collider2D>();
+		Host.Collide(bee.gameObject, weapon, Vector2.zero);
+		Assert.Equal("bump", bee.audio.played.Last().name);
+		Assert.Equal(8, bee.rigidbody2D.gravityScale);
+		Host.Run(1.9f);
+		Assert.False(bee.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void SworderIndeecAndMaximumWorkOnWhatIsAround() {
-		Launch(BeeDestroy.BeeState.sworder, 5, 1, 1);
+		Launch(BeeDestroy.BeeState.sworder, 5, 1, 3);
 		Destroyd block = Scenes.block.GetComponent<Destroyd>(), bear = Scenes.bear.GetComponent<Destroyd>();
 		block.Health = bear.Health = 1000;
 		bee.transform.position = new Vector3(10, 0, 0);
@@ -137,6 +146,12 @@ public class BeeTests : Play {
 		Assert.True(bee._sting[0].GetComponent<TrailRenderer>().enabled);
 		Host.Run(0.5f);
 		Assert.False(bee._sting[0].GetComponent<TrailRenderer>().enabled);
+		Host.Touches(new Touch { position = new Vector2(512, 384) });
+		Host.Frame();
+		Host.Touches(new Touch { position = new Vector2(512, 384), phase = TouchPhase.Stationary });
+		Host.Frame();
+		Assert.Equal(1, bee.CurAmmo);
+		Assert.Equal(566, block.Health);
 
 		Restart();
 		Launch(BeeDestroy.BeeState.indeetc, 6, 2, 1);

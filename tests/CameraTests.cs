@@ -23,7 +23,9 @@ public class CameraTests : Play {
 	}
 
 	static void Pinch(float from, float to, int frames) {
-		Host.Touches(new Touch { position = new Vector2(400, 384), phase = TouchPhase.Began });
+		Host.Touches(new Touch { position = new Vector2(300, 384), phase = TouchPhase.Began });
+		Host.Frame();
+		Host.Touches(new Touch { position = new Vector2(400, 384), phase = TouchPhase.Moved });
 		Host.Frame();
 		Host.Touches(new Touch { position = new Vector2(400, 384) }, new Touch { fingerId = 1, position = new Vector2(400 + from, 384), phase = TouchPhase.Began });
 		Host.Frame();
@@ -86,13 +88,19 @@ public class CameraTests : Play {
 		Host.Run(0.2f);
 		Assert.False(Cam_v2.followBee);
 		Assert.Equal(Cam_v2.PosState.pos1, Cam_v2._posSt);
+		bee.transform.position = new Vector3(10, 0, 0);
+		Cam_v2.followBee = true;
+		Host.Run(1.8f);
+		Assert.True(Cam_v2.followBee);
 	}
 
 	[Fact]
 	public void PinchZoomsWithinTheLimits() {
 		Level();
 		Host.Frame();
+		Host.Press(400, 384);
 		Pinch(100, 200, 60);
+		Assert.True(Settings.Mobile);
 		Assert.Equal(-2.5f, Cam.position.z, 2);
 		Pinch(100, 400, 60);
 		Assert.Equal(-2f, Cam.position.z, 2);
@@ -198,6 +206,14 @@ public class CameraTests : Play {
 		Host.Run(2);
 		Assert.All(rigs, r => Assert.Equal(8.7f, r.position.x, 1));
 		Settings.Mobile = true;
+		Touch[][] tapThenTouchElsewhere = {
+			new[] { new Touch { position = new Vector2(100, 384) } }, new[] { new Touch { position = new Vector2(100, 384), phase = TouchPhase.Ended } }, new Touch[0],
+			new[] { new Touch { position = new Vector2(600, 384) } }, new[] { new Touch { position = new Vector2(602, 384), phase = TouchPhase.Moved } } };
+		foreach (Touch[] touches in tapThenTouchElsewhere) {
+			Host.Touches(touches);
+			Host.Frame();
+		}
+		Assert.True(Cam_old.followTarget && Cam_v2_v2.followTarget);
 		Pinch(100, 200, 60);
 		Assert.All(rigs, r => Assert.Equal(-2.5f, r.position.z, 1));
 	}

@@ -55,6 +55,7 @@ public class DestructionTests : Play {
 		Host.Start(0);
 		GameObject hammer = Body("hammer");
 		hammer.AddComponent<Hammer>();
+		hammer.collider2D.isTrigger = true;
 		Destroyd target = Body("block").AddComponent<Destroyd>();
 		target.Health = 1200;
 		Host.Trigger(hammer, target.gameObject);
@@ -63,6 +64,9 @@ public class DestructionTests : Play {
 		hammer.SendMessage("CollOff");
 		Host.Trigger(hammer, target.gameObject);
 		Assert.Equal(700, target.Health);
+		Assert.False(hammer.collider2D.enabled);
+		hammer.SendMessage("CollOn");
+		Assert.True(hammer.collider2D.isTrigger);
 	}
 
 	[Fact]

@@ -15,6 +15,12 @@ public class LaunchTests : Play {
 		Host.Frame();
 		Host.Send(Scenes.plant, "OnMouseDown");
 		Assert.False(BeeQueen.startShooting);
+		queen.rigidbody2D.velocity = new Vector2(3, 3);
+		Host.Send(Scenes.plant, "OnMouseDrag");
+		Host.Send(Scenes.plant, "OnMouseUp");
+		Assert.Equal(new Vector3(-10, 4, 0), queen.transform.position);
+		Assert.Equal(new Vector2(3, 3), queen.rigidbody2D.velocity);
+		queen.rigidbody2D.velocity = Vector2.zero;
 		launcher.nextOn = false;
 		Host.Run(0.5f);
 
@@ -22,6 +28,8 @@ public class LaunchTests : Play {
 		Host.Send(Scenes.plant, "OnMouseDown");
 		Assert.True(queen.rigidbody2D.isKinematic);
 		Assert.False(queen.collider2D.enabled);
+		Host.Send(Scenes.plant, "OnMouseDrag");
+		Assert.DoesNotContain(Debug.logs, l => l.StartsWith("Exception"));
 		Vector3 point = Camera.main.ScreenToWorldPoint(new Vector3(200, 500, 0));
 		point.z = 0;
 		float before = Distance(queen, point);
@@ -110,6 +118,9 @@ public class LaunchTests : Play {
 		bee.rigidbody2D.velocity = Vector2.zero;
 		sling.isMobile = true;
 		Vector2 inside = new Vector2(512 + 77, 384);
+		Host.Touches(new Touch { position = inside, phase = TouchPhase.Began });
+		Host.Frame();
+		Assert.True(bee.rigidbody2D.isKinematic);
 		Host.Touches(new Touch { position = inside, phase = TouchPhase.Moved });
 		Host.Frame();
 		Host.Touches(new Touch { position = inside, phase = TouchPhase.Ended });

@@ -37,9 +37,17 @@ public class ProgressAndMenuTests : Play {
 		Menu();
 		Assert.Equal("f", PlayerPrefs.GetString("new"));
 		Assert.All(All_world.Ep_one_score, s => Assert.Equal(30001, s));
-		Assert.Equal(new[] { 500, 500 }, CurSots.curSotaAndBoch);
+		Assert.Equal(new[] { 500, 80 }, CurSots.curSotaAndBoch);
 		Assert.Equal(0, Game.BeeLevels[0]);
 		Assert.Equal(225, CurSots.allOpenSot);
+	}
+
+	[Fact]
+	public void ProgressWithNothingSavedStartsFromTheDefaults() {
+		Host.Build(() => Make("saver").AddComponent<ProgressSaver>());
+		Host.Frame();
+		Assert.Empty(Debug.logs);
+		Assert.Equal("0:0", PlayerPrefs.GetString("balance"));
 	}
 
 	[Fact]
@@ -91,6 +99,12 @@ public class ProgressAndMenuTests : Play {
 		Host.Run(0.2f);
 		Assert.False(button._old.activeSelf);
 		Assert.True(button._new.activeSelf);
+
+		button._old.SetActive(true);
+		button._on = null;
+		Host.Send(button.gameObject, "Mass");
+		Host.Run(0.5f);
+		Assert.False(button._old.activeSelf);
 	}
 
 	static void Load(AC_DC.LevelState state, int levelN = 0, string levelName = "", int firstMenu = 0) {

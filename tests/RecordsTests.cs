@@ -5,6 +5,13 @@ using Xunit;
 public class RecordsTests : Play {
 	[Fact]
 	public void LevelFetchesTheRecordAndSendsTheOneThatBeatsIt() {
+		Host.Start(0);
+		Host.Frame();
+		Program.ClickPlay();
+		Assert.Contains("Жизнь боль!", Debug.logs);
+		Assert.DoesNotContain(Debug.logs, l => l.StartsWith("Exception"));
+
+		Restart();
 		WebApplication server = RecordsServer.Build(new[] { "--urls", "http://127.0.0.1:" + recordsPort });
 		server.StartAsync().Wait();
 		try {

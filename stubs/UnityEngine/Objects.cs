@@ -125,6 +125,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		/// <summary>Calls the named method, private ones too, after time seconds of game time.</summary>
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time }); }
+		public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.target == this && i.method == methodName); }
 		/// <summary>Runs the routine to its first yield now; the frame loop resumes it.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) {
 			Engine.Routine r = new Engine.Routine { owner = this, routine = routine };
