@@ -301,13 +301,7 @@ namespace UnityEngine {
 			loading = true;
 			try { build(); }
 			finally { loading = false; }
-			foreach (GameObject go in objects.ToArray()) {
-				if (go.activeInHierarchy) {
-					foreach (Component c in go.components.ToArray()) {
-						if (!c.awoken && !c.destroyed) { Awake(c); }
-					}
-				}
-			}
+			foreach (GameObject go in objects.ToArray()) { AwakeTree(go); }
 		}
 
 		internal static void Load(int index) {
