@@ -4,7 +4,7 @@ using Xunit;
 
 public class CameraTests : Play {
 	/// <summary>Level 1 loaded from the menu, before its first frame.</summary>
-	public static void Level() {
+	internal static void Level() {
 		Host.Start(0);
 		Host.Frame();
 		Application.LoadLevel(1);
