@@ -27,10 +27,10 @@ public class EpisodesController : MonoBehaviour {
 		
 	audio.PlayOneShot(Lib._buttonClick[Random.Range(0,Lib._buttonClick.Length)]);
 	animation.Play(_animUp.name);
-	Invoke("AfterDown",_animUp.length);
+	Invoke("AfterUp",_animUp.length);
 	}
 	
-	void AfterDown(){
+	void AfterUp(){
 	animation.Play(_animDown.name);
 	Invoke("AfterAnim",_animDown.length);
 	}

@@ -13,15 +13,15 @@ public class ExitGame : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 	animation.Play(animUp.name);
-	Invoke("Fun1",animUp.length);
+	Invoke("AfterUp",animUp.length);
 	}
 	
-	void Fun1(){
+	void AfterUp(){
 	animation.Play(animDown.name);
-	Invoke("Fun2",animDown.length);	
+	Invoke("AfterDown",animDown.length);	
 	}
 	
-	void Fun2(){
+	void AfterDown(){
 		Application.Quit();
 	}
 }
