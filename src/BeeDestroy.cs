@@ -354,9 +354,9 @@ public class BeeDestroy : MonoBehaviour {
 	
 	//Атака Против построек
 	void stingAttack () {
-		GameObject bulsaj = (GameObject)Instantiate(_sting[0].transform.gameObject,
+		GameObject sting = (GameObject)Instantiate(_sting[0].transform.gameObject,
 		                             transform.position - Vector3.up * 2, Quaternion.identity);
-		bulsaj.rigidbody2D.AddForce(-Vector2.up * 1600);
+		sting.rigidbody2D.AddForce(-Vector2.up * 1600);
 		_rg.AddForce(Vector2.up * 500 + Vector2.right * 600);
 		if (_deathShoot.Length > 0)
 		audio.PlayOneShot(_deathShoot[Random.Range(0, _deathShoot.Length)]);
@@ -371,13 +371,13 @@ public class BeeDestroy : MonoBehaviour {
 	void oldBeeAttack (float mousePosX, float mousePosY) {
 		// The projectile comes from _sting[level], so _sting needs level+1 entries; it spawns 2
 		// units toward the target.
-		GameObject bulsaj = (GameObject)Instantiate(_sting[level].transform.gameObject,
+		GameObject sting = (GameObject)Instantiate(_sting[level].transform.gameObject,
 		                             transform.position + new Vector3(
 			mousePosX - _tr.position.x,
 			mousePosY - _tr.position.y, 0).normalized * 2, Quaternion.identity);
-bulsaj.rigidbody2D.isKinematic = false;
-		bulsaj.rigidbody2D.velocity =new Vector2(mousePosX - bulsaj.transform.position.x,
-				mousePosY - bulsaj.transform.position.y).normalized * standartSkillForce;
+sting.rigidbody2D.isKinematic = false;
+		sting.rigidbody2D.velocity =new Vector2(mousePosX - sting.transform.position.x,
+				mousePosY - sting.transform.position.y).normalized * standartSkillForce;
 		if (_deathShoot.Length > 0)
 		audio.PlayOneShot(_deathShoot[Random.Range(0, _deathShoot.Length)]);
 		

@@ -18,22 +18,22 @@ public class RecordControl : MonoBehaviour {
  
  void NextAct2(){
  // Finds the last active entry, or 0 when none is active.
- int lalka=0;
+ int curTable=0;
   for(int i=0; i<table.Length;i++){
    if(table[i].activeInHierarchy)
-    lalka=i;
+    curTable=i;
   }
   // right steps to the next table and left to the previous. Nothing happens at either end.
   if(_dirSt==DirectSt.right){
-   if(lalka!=table.Length-1){
-    table[lalka+1].SetActive(true);
-    table[lalka].SetActive(false);
+   if(curTable!=table.Length-1){
+    table[curTable+1].SetActive(true);
+    table[curTable].SetActive(false);
    }
   }
   else if(_dirSt==DirectSt.left){
-   if(lalka!=0){
-    table[lalka-1].SetActive(true);
-    table[lalka].SetActive(false);
+   if(curTable!=0){
+    table[curTable-1].SetActive(true);
+    table[curTable].SetActive(false);
    }
   } 
  }
