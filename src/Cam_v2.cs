@@ -163,11 +163,11 @@ public class Cam_v2 : MonoBehaviour {
                                 // touchPos is the world point hit at press time and _mousePos is
                                 // the current hit. For example, camera x 5, pressed at 3, now at 1
                                 // gives a target of 7.
-                                float velocity = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
+                                float newPosX = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
                                 // If the ray hits no 3D collider, the previous _mousePos stays in
                                 // use. The target is kept within 5 units beyond each bound.
-                                velocity = Mathf.Clamp(velocity, minX - 5, maxX + 5);
-                                _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, velocity, Time.deltaTime * 8), _tr.position.y, _tr.position.z);
+                                newPosX = Mathf.Clamp(newPosX, minX - 5, maxX + 5);
+                                _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, newPosX, Time.deltaTime * 8), _tr.position.y, _tr.position.z);
                             }
                         }
                         else {
@@ -181,9 +181,9 @@ public class Cam_v2 : MonoBehaviour {
                                     Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                                     RaycastHit hit;
                                     if (Physics.Raycast(ray, out hit)) { _mousePos = new Vector3(hit.point.x, hit.point.y, 0); }
-                                    float velocity = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
-                                    velocity = Mathf.Clamp(velocity, minX - 5, maxX + 5);
-                                    _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, velocity, Time.deltaTime * 8), _tr.position.y, _tr.position.z);
+                                    float newPosX = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
+                                    newPosX = Mathf.Clamp(newPosX, minX - 5, maxX + 5);
+                                    _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, newPosX, Time.deltaTime * 8), _tr.position.y, _tr.position.z);
                                 }
                                 Touch tt = Input.GetTouch(0);
                                 Vector2 pos = tt.position;

@@ -150,10 +150,10 @@ public class Cam_v2_v2 : MonoBehaviour {
                             // Same idea as the drag target above: press point minus current point,
                             // offset from the camera. The target is held within 5 units beyond
                             // each bound. Mouse eases at rate 4, touch at rate 8.
-                            float velocity = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
-                            if (velocity > minX-5 & velocity < maxX+5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, velocity, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
-                            else if (velocity < minX - 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, minX - 5, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
-                            else if (velocity > maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, maxX + 5, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
+                            float newPosX = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
+                            if (newPosX > minX-5 & newPosX < maxX+5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, newPosX, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
+                            else if (newPosX < minX - 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, minX - 5, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
+                            else if (newPosX > maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, maxX + 5, Time.deltaTime * 4), _tr.position.y, _tr.position.z); }
                         }
                     }
                     else {
@@ -171,10 +171,10 @@ public class Cam_v2_v2 : MonoBehaviour {
                                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                                 RaycastHit hit;
                                 if (Physics.Raycast(ray, out hit)) { _mousePos = new Vector3(hit.point.x, hit.point.y, 0); }
-                                float velocity = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
-                                if (velocity > minX - 5 & velocity < maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, velocity, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
-                                else if (velocity < minX - 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, minX - 5, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
-                                else if (velocity > maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, maxX + 5, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
+                                float newPosX = _tr.position.x + touchPos.x - _mousePos.x; //новая позиция
+                                if (newPosX > minX - 5 & newPosX < maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, newPosX, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
+                                else if (newPosX < minX - 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, minX - 5, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
+                                else if (newPosX > maxX + 5) { _tr.position = new Vector3(Mathf.Lerp(_tr.position.x, maxX + 5, Time.deltaTime * 8), _tr.position.y, _tr.position.z); }
                             }
                             // Every touch is scanned, so only the finger whose fingerId armed the
                             // swipe can complete it.
