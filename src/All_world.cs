@@ -20,7 +20,7 @@ public class All_world : MonoBehaviour {
 	public static PhysicsMaterial2D _pmWood;
 	public PhysicsMaterial2D pmWood;
 	
-	public static bool frog = false;
+	public static bool progressLoaded = false;
 	public static int curHoneycomb;
 	public static int[] Ep_one_score = new int[75];
 	

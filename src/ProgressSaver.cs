@@ -5,8 +5,8 @@ public class ProgressSaver : MonoBehaviour {
 void Start () {
 	
 
-		// The frog flag keeps loading to once per session despite this running in every scene.
-		if(All_world.frog==false)
+		// The progressLoaded flag keeps loading to once per session despite this running in every scene.
+		if(All_world.progressLoaded==false)
 		{	
 		// When "new" equals "t" or nothing is saved yet, saved data is reset to defaults instead of
 		// loaded.
@@ -35,7 +35,7 @@ void Start () {
 		
 		
 		
-		All_world.frog=true;
+		All_world.progressLoaded=true;
 		}
 
 	}
