@@ -90,7 +90,7 @@ public class Bee : MonoBehaviour {
 				{
 					_mousePos = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x,
 					                        Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
-					_pos = (Vector2)_tr.position;
+					_pos = _tr.position;
 
 					_vec = (_mousePos-_pos).normalized;
 					_rg.velocity = _vec*20;
@@ -104,7 +104,7 @@ public class Bee : MonoBehaviour {
 				{
 					_mousePos = new Vector2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x,
 					                        Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y);
-					_pos = (Vector2)_tr.position;
+					_pos = _tr.position;
 								
 					_vec = (_mousePos-_pos).normalized;
 					_rg.velocity = _vec*20;

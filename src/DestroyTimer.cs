@@ -9,8 +9,7 @@ public class DestroyTimer : MonoBehaviour {
         if (destroyOrNot) {
             // The int Range excludes 6, so one start in six disables this script and the object is
             // never hidden.
-            int i = Random.Range(0, 6);
-            if (i == 2) { this.enabled = false; }
+            if (Random.Range(0, 6) == 2) { this.enabled = false; }
         }
 		if (_rand) {
 			// The float Range includes both ends. For example, Timer 1 with _randRange 0.5 gives

@@ -92,8 +92,7 @@ public class Destroyd : MonoBehaviour
 		{
 		// Range(0,4) returns 0..3, so the popup shows on roughly one block in four when scoreOrNot
 		// is set; the 100 points are added regardless.
-		int rr=Random.Range(0,4);
-			if(rr==2)
+			if(Random.Range(0,4)==2)
 			if(Game.score100!=null)
 		Instantiate(Game.score100,transform.position + Vector3.up*1.5f,Quaternion.identity);
 		}
